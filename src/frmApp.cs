@@ -36,8 +36,10 @@ namespace amazonproduct
         /// </summary>
         private async void frmApp_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Logout is awaited before Application.Exit so that it can finish before the process
-            // shuts down.
+            // The close is held back and this handler detached until Logout has finished, then
+            // Application.Exit closes the window without coming back here.
+            e.Cancel = true;
+            FormClosing -= frmApp_FormClosing;
             await objLicense.Logout();
 
             Application.Exit();

@@ -69,7 +69,7 @@ namespace tests
         }
 
         [Fact]
-        public void Closing_LogoutReachesStandInBeforeRunEnds()
+        public void Closing_LogoutReachesStandInBeforeWindowCloses()
         {
             int iBefore = clsApp.Log.Count;
 
@@ -78,9 +78,9 @@ namespace tests
             {
                 // While the stand-in cannot log the request, Logout can't finish and the window must stay
                 objApp.Close();
-                Assert.False(objApp.objEnded.Wait(1000));
+                Assert.False(objApp.objClosed.Wait(1000));
             }
-            Assert.True(objApp.objEnded.Wait(30000));
+            Assert.True(objApp.objClosed.Wait(30000));
 
             Assert.Contains("POST /license/logout", clsApp.Log.Skip(iBefore));
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -21,35 +20,45 @@ namespace tests
     class clsApp : IDisposable
     {
         /// <summary>
-        /// 画面のスレッド（Mono の同期コンテキストは最初のスレッドに結び付くので、すべての画面を1つのスレッドで順に動かす）
+        /// 画面のスレッドのコントロール。Mono の同期コンテキストは最初にコントロールを作ったスレッドに結び付くので、
+        /// すべての画面をこのスレッドで開く。画面を閉じるたびの Application.Exit でも止まらないよう、
+        /// Application.Run ではなく DoEvents でメッセージを回し続ける。
         /// </summary>
-        static readonly BlockingCollection<Action> lstJobs = new BlockingCollection<Action>();
-
-        static clsApp()
+        static readonly Control objUi = new Func<Control>(() =>
         {
             clsStubServer.Start();
 
-            Thread objThread = new Thread(() =>
+            Control objControl = null;
+            using (ManualResetEventSlim objReady = new ManualResetEventSlim())
             {
-                foreach (Action objJob in lstJobs.GetConsumingEnumerable())
+                Thread objThread = new Thread(() =>
                 {
-                    objJob();
-                }
-            });
-            objThread.IsBackground = true;
-            objThread.SetApartmentState(ApartmentState.STA);
-            objThread.Start();
-        }
+                    objControl = new Control();
+                    objControl.CreateControl();
+                    objReady.Set();
+                    while (true)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(5);
+                    }
+                });
+                objThread.IsBackground = true;
+                objThread.SetApartmentState(ApartmentState.STA);
+                objThread.Start();
+                objReady.Wait();
+            }
+            return objControl;
+        })();
 
         /// <summary>
         /// スタンドインが受けた要求
         /// </summary>
-        public static List<string> Log => clsStubServer.lstLog;
+        public static List<string> Log => objUi == null ? null : clsStubServer.lstLog;
 
         /// <summary>
-        /// Application.Run の終わり
+        /// 画面が閉じたこと
         /// </summary>
-        public readonly ManualResetEventSlim objEnded = new ManualResetEventSlim();
+        public readonly ManualResetEventSlim objClosed = new ManualResetEventSlim();
         frmApp objForm;
 
         /// <summary>
@@ -61,13 +70,13 @@ namespace tests
 
             using (ManualResetEventSlim objShown = new ManualResetEventSlim())
             {
-                lstJobs.Add(() =>
+                objUi.Invoke(new Action(() =>
                 {
                     objForm = new frmApp(_license);
                     objForm.Shown += (s, e) => objShown.Set();
-                    Application.Run(objForm);
-                    objEnded.Set();
-                });
+                    objForm.Disposed += (s, e) => objClosed.Set();
+                    objForm.Show();
+                }));
                 Assert.True(objShown.Wait(30000));
             }
         }
@@ -133,12 +142,12 @@ namespace tests
         public void Close() => objForm.BeginInvoke(new Action(objForm.Close));
 
         /// <summary>
-        /// 画面を閉じ、Application.Run が終わるのを待つ
+        /// 画面を閉じ、閉じ終わるのを待つ
         /// </summary>
         public void Dispose()
         {
             Close();
-            Assert.True(objEnded.Wait(30000));
+            Assert.True(objClosed.Wait(30000));
         }
     }
 }

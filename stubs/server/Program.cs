@@ -13,7 +13,6 @@ using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Web;
 
 namespace stubserver
 {
@@ -51,7 +50,16 @@ namespace stubserver
             {
                 while (true)
                 {
-                    Answer(await objListener.GetContextAsync());
+                    HttpListenerContext objContext = await objListener.GetContextAsync();
+                    try
+                    {
+                        Answer(objContext);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex);
+                        objContext.Response.Abort();
+                    }
                 }
             });
         }
@@ -80,7 +88,7 @@ namespace stubserver
             }
             else if (sPath == new Uri(ConfigurationManager.AppSettings["TokenUrl"]).AbsolutePath)
             {
-                var lstForm = HttpUtility.ParseQueryString(sBody);
+                Dictionary<string, string> lstForm = sBody.Split('&').Select(s => s.Split('=')).ToDictionary(o => o[0], o => Uri.UnescapeDataString(o[1].Replace('+', ' ')));
                 JsonNode objAccount = objData["accounts"].AsArray().FirstOrDefault(a => (string)a["Clientid"] == lstForm["client_id"] && (string)a["Clientsecret"] == lstForm["client_secret"]);
 
                 if (objAccount == null)

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
-using Amazon.Runtime;
 
 namespace common.spapi
 {
@@ -20,19 +22,23 @@ namespace common.spapi
         const string SERVICE = "execute-api";
 
         static readonly HttpClient objHttp = new HttpClient();
+        static readonly string sTokenUrl = ConfigurationManager.AppSettings["TokenUrl"];
+        static readonly string sEndpoint = ConfigurationManager.AppSettings["SpApiEndpoint"];
 
         string sClientId;
         string sClientSecret;
+        string sAccessKey;
+        string sSecretKey;
         string sRefreshToken;
-        ImmutableCredentials objCredentials;
         string sAccessToken;
 
         public clsSellingPartner(string _clientId, string _clientSecret, string _accessKey, string _secretKey, string _refreshToken)
         {
             sClientId = _clientId;
             sClientSecret = _clientSecret;
+            sAccessKey = _accessKey;
+            sSecretKey = _secretKey;
             sRefreshToken = _refreshToken;
-            objCredentials = new ImmutableCredentials(_accessKey, _secretKey, null);
         }
 
         #region 関数
@@ -42,7 +48,7 @@ namespace common.spapi
         /// </summary>
         public async Task<(bool, string)> Check()
         {
-            sAccessToken = await Send(() => objHttp.PostAsync(ConfigurationManager.AppSettings["TokenUrl"], new FormUrlEncodedContent(new Dictionary<string, string>
+            sAccessToken = await Send(() => objHttp.PostAsync(sTokenUrl, new FormUrlEncodedContent(new Dictionary<string, string>
                 {
                     { "grant_type", "refresh_token" },
                     { "refresh_token", sRefreshToken },
@@ -109,11 +115,43 @@ namespace common.spapi
         {
             return Send(() =>
             {
-                HttpRequestMessage objRequest = new HttpRequestMessage(HttpMethod.Get, ConfigurationManager.AppSettings["SpApiEndpoint"] + _path);
+                HttpRequestMessage objRequest = new HttpRequestMessage(HttpMethod.Get, sEndpoint + _path);
                 objRequest.Headers.Add("x-amz-access-token", sAccessToken);
+                Sign(objRequest);
 
-                return objHttp.SendAsync(objRequest, REGION, SERVICE, objCredentials);
+                return objHttp.SendAsync(objRequest);
             }, _read);
+        }
+
+        /// <summary>
+        /// AWS Signature Version 4 の署名（host、x-amz-access-token、x-amz-date に署名する）
+        /// </summary>
+        private void Sign(HttpRequestMessage _request)
+        {
+            Uri objUri = _request.RequestUri;
+            string sTime = DateTime.UtcNow.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture);
+            string sScope = string.Join("/", sTime.Substring(0, 8), REGION, SERVICE, "aws4_request");
+            string sQuery = string.Join("&", objUri.Query.TrimStart('?').Split('&').Where(s => s != "").OrderBy(s => s, StringComparer.Ordinal));
+            string sCanonical = string.Format("GET\n{0}\n{1}\nhost:{2}\nx-amz-access-token:{3}\nx-amz-date:{4}\n\nhost;x-amz-access-token;x-amz-date\n{5}",
+                objUri.AbsolutePath, sQuery, objUri.Authority, sAccessToken, sTime, Hash(""));
+
+            byte[] bytKey = Encoding.UTF8.GetBytes("AWS4" + sSecretKey);
+            foreach (string sData in new[] { sTime.Substring(0, 8), REGION, SERVICE, "aws4_request", "AWS4-HMAC-SHA256\n" + sTime + "\n" + sScope + "\n" + Hash(sCanonical) })
+            {
+                bytKey = new HMACSHA256(bytKey).ComputeHash(Encoding.UTF8.GetBytes(sData));
+            }
+
+            _request.Headers.Add("x-amz-date", sTime);
+            _request.Headers.TryAddWithoutValidation("Authorization", string.Format("AWS4-HMAC-SHA256 Credential={0}/{1}, SignedHeaders=host;x-amz-access-token;x-amz-date, Signature={2}",
+                sAccessKey, sScope, string.Concat(bytKey.Select(b => b.ToString("x2")))));
+        }
+
+        /// <summary>
+        /// SHA-256（16進）
+        /// </summary>
+        private static string Hash(string _text)
+        {
+            return string.Concat(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(_text)).Select(b => b.ToString("x2")));
         }
 
         /// <summary>

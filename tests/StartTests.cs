@@ -76,7 +76,7 @@ namespace tests
             clsApp objApp = new clsApp(new clsLicense());
             lock (clsApp.Log)
             {
-                // While the stand-in cannot log the request, Logout can't finish and the window must stay
+                // スタンドインが要求を記録できない間はログアウトが終わらず、画面は閉じないこと
                 objApp.Close();
                 Assert.False(objApp.objClosed.Wait(1000));
             }

@@ -51,7 +51,7 @@ namespace tests
         })();
 
         /// <summary>
-        /// スタンドインが受けた要求
+        /// スタンドインが受けた要求（objUi に触れて、スタンドインと画面のスレッドを起こしてから）
         /// </summary>
         public static List<string> Log => objUi == null ? null : clsStubServer.lstLog;
 

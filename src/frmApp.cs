@@ -487,6 +487,7 @@ namespace amazonproduct
                         iCount = 0;
 
                         List<string> lstHeader = new List<string>();
+                        List<string> lstSkipped = new List<string>();
                         lstRows = new List<string[]>();
                         ProgressView(true, string.Format("販売価格情報をCSVに書き出ししています。\n{0} / {1}", iCount, _itemoffers.Count));
 
@@ -534,7 +535,8 @@ namespace amazonproduct
                                 List<string> lstRow = new List<string>();
 
                                 // If building a row throws, that item is left out of the CSV, but
-                                // it is still counted in the progress display.
+                                // it is still counted in the progress display, and its ASIN is
+                                // shown to the user after the file is written.
                                 try
                                 {
                                     lstRow.Add(item.ASIN);
@@ -610,6 +612,7 @@ namespace amazonproduct
                                 }
                                 catch (Exception)
                                 {
+                                    lstSkipped.Add(item.ASIN);
                                 }
 
                                 ProgressView(true, string.Format("販売価格情報をCSVに書き出ししています。\n{0} / {1}", ++iCount, _itemoffers.Count));
@@ -625,6 +628,12 @@ namespace amazonproduct
                         // Written in Shift_JIS so that the Japanese header and cell text open
                         // correctly in a spreadsheet on Japanese Windows.
                         File.WriteAllText(Path.Combine("output", sFileName), sCVS, Encoding.GetEncoding("shift_jis"));
+
+                        if (lstSkipped.Count > 0)
+                        {
+                            MessageBox.Show(this, string.Format("次のASINの販売価格情報はCSVに書き出せませんでした。\n{0}", string.Join("\n", lstSkipped)),
+                                Assembly.GetExecutingAssembly().GetName().Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
                     }
                 }
                 catch (Exception ex)

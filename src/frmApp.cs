@@ -624,10 +624,10 @@ namespace amazonproduct
                         // earlier files.
                         sFileName = string.Format("販売価格情報_{0}.csv",
                                                     DateTime.Now.ToString("yyyyMMddHHmmssfff"));
-                        string sCVS = CsvWriter.WriteToText(lstHeader.ToArray(), lstRows, ',');
+                        string sCsv = CsvWriter.WriteToText(lstHeader.ToArray(), lstRows, ',');
                         // Written in Shift_JIS so that the Japanese header and cell text open
                         // correctly in a spreadsheet on Japanese Windows.
-                        File.WriteAllText(Path.Combine("output", sFileName), sCVS, Encoding.GetEncoding("shift_jis"));
+                        File.WriteAllText(Path.Combine("output", sFileName), sCsv, Encoding.GetEncoding("shift_jis"));
 
                         if (lstSkipped.Count > 0)
                         {

@@ -588,7 +588,7 @@ namespace amazonproduct
                                             lstRow.Add(item.Offers[i - 1].ListingPrice.ToString());
                                             lstRow.Add(item.Offers[i - 1].Shipping.ToString());
                                             lstRow.Add(item.Offers[i - 1].PointsNumber.ToString());
-                                            // The fast-shipping flag is written as "1" or an empty
+                                            // The Prime flag is written as "1" or an empty
                                             // cell rather than true/false.
                                             lstRow.Add(item.Offers[i - 1].IsPrime ? "1" : "");
                                             lstRow.Add(item.Offers[i - 1].ShipsFrom);
